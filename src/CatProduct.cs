@@ -80,9 +80,11 @@ namespace MeltaRo.Utility
 			//创建OleDbCommand
 			OleDbCommand oleDbCommand = new OleDbCommand("INSERT INTO CatProduct (CategoryID,ProductID,Sort,AddTime) VALUES (" + categoryID + "," + productID + "," + sort + ",'" + addTime + "')", oleDbConn);
 			int newCatProductID = -1;
-			// Any exception, including one from parsing the scalar result, gives -1.
+			// The new ID is the last AutoNumber of this connection; any exception gives -1.
 			try
 			{
+				oleDbCommand.ExecuteNonQuery();
+				oleDbCommand = new OleDbCommand("SELECT @@IDENTITY", oleDbConn);
 				newCatProductID = int.Parse(oleDbCommand.ExecuteScalar().ToString());
 				return newCatProductID;
 			}
