@@ -1,5 +1,4 @@
 using System;
-using MeltaRo.Utility;
 using Xunit;
 
 namespace MeltaRo.Utility.Tests

@@ -1,4 +1,3 @@
-using MeltaRo.Utility;
 using Xunit;
 
 namespace MeltaRo.Utility.Tests

@@ -1,7 +1,6 @@
 using System;
 using System.Data.OleDb;
 using System.IO;
-using MeltaRo.Utility;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
