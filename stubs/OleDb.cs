@@ -122,13 +122,11 @@ namespace System.Data.OleDb
 
 	public class OleDbDataAdapter : DataAdapter
 	{
-		private readonly OleDbCommand selectCommand;
-		private readonly OleDbConnection connection;
+		private readonly SqliteCommand selectCommand;
 
 		public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection)
 		{
-			selectCommand = new OleDbCommand(selectCommandText, selectConnection);
-			connection = selectConnection;
+			selectCommand = new OleDbCommand(selectCommandText, selectConnection).Sqlite;
 		}
 
 		/// <summary>
@@ -136,12 +134,13 @@ namespace System.Data.OleDb
 		/// </summary>
 		public int Fill(DataSet dataSet, string srcTable)
 		{
-			bool closed = connection.Sqlite.State == ConnectionState.Closed;
+			SqliteConnection connection = selectCommand.Connection;
+			bool closed = connection.State == ConnectionState.Closed;
 			if (closed)
 				connection.Open();
 			try
 			{
-				using (SqliteDataReader reader = selectCommand.Sqlite.ExecuteReader())
+				using (SqliteDataReader reader = selectCommand.ExecuteReader())
 					return Fill(dataSet, srcTable, reader, 0, 0);
 			}
 			finally
