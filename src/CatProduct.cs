@@ -112,7 +112,8 @@ namespace MeltaRo.Utility
 			OleDbConnection oleDbConn = new OleDbConnection(ConnectionString.GetConnectionString());
 			
 			//创建OleDbCommand
-			OleDbCommand oleDbCommand = new OleDbCommand("UPDATE CatProduct SET	ProductID = " + productID + ",Sort = " + sort + ",AddTime = '" + addTime + "' WHERE CategoryID = " + categoryID, oleDbConn);
+			// The link is the row of this category and product, so other products of the category keep theirs.
+			OleDbCommand oleDbCommand = new OleDbCommand("UPDATE CatProduct SET	ProductID = " + productID + ",Sort = " + sort + ",AddTime = '" + addTime + "' WHERE CategoryID = " + categoryID + " AND ProductID = " + productID, oleDbConn);
 			int result = 0;
 			try
 			{

@@ -27,18 +27,20 @@ namespace MeltaRo.Utility.Tests
 			CatProductDetails details = links.GetCatProductDetails(3);
 			Assert.Equal(10, details.ProductID);
 			Assert.Equal(new DateTime(2026, 2, 1, 9, 30, 15), details.AddTime);
-			Assert.Equal(1, links.UpdateCatProduct(3, 11, 5, new DateTime(2025, 12, 31, 23, 59, 59)));
+			links.AddCatProduct(3, 12, 4, new DateTime(2026, 4, 1));
+			Assert.Equal(1, links.UpdateCatProduct(3, 10, 5, new DateTime(2025, 12, 31, 23, 59, 59)));
+			Assert.Equal("3", links.GetProductParentIDs(12));
 			details = links.GetCatProductDetails(3);
-			Assert.Equal(11, details.ProductID);
+			Assert.Equal(10, details.ProductID);
 			Assert.Equal(5, details.Sort);
 			Assert.Equal(new DateTime(2025, 12, 31, 23, 59, 59), details.AddTime);
 
 			Assert.True(links.IsCatProductExist(7, 10));
 			Assert.False(links.IsCatProductExist(10, 7));
 			links.AddCatProduct(9, 10, 1, DateTime.Now);
-			Assert.Equal(2, links.DeleteCatProduct(10));
+			Assert.Equal(3, links.DeleteCatProduct(10));
 			Assert.False(links.IsCatProductExist(7, 10));
-			Assert.True(links.IsCatProductExist(3, 11));
+			Assert.True(links.IsCatProductExist(3, 12));
 		}
 
 		[Fact]
