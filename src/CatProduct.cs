@@ -51,16 +51,22 @@ namespace MeltaRo.Utility
 			CatProductDetails catProductDetails = new CatProductDetails();
 			// When no row matches, a blank object comes back with zero IDs and DateTime.MinValue
 			// rather than null.
-			if(oleDbReader.HasRows)
+			try
 			{
-				oleDbReader.Read();
-				// CategoryID is copied from the argument, not read from column 0.
-				catProductDetails.CategoryID = catProductID;
-				catProductDetails.ProductID = oleDbReader.GetInt32(1);
-				catProductDetails.Sort = oleDbReader.GetInt32(2);
-				catProductDetails.AddTime = oleDbReader.GetDateTime(3);				
-			}		
-			oleDbConn.Close();			
+				if(oleDbReader.HasRows)
+				{
+					oleDbReader.Read();
+					// CategoryID is copied from the argument, not read from column 0.
+					catProductDetails.CategoryID = catProductID;
+					catProductDetails.ProductID = oleDbReader.GetInt32(1);
+					catProductDetails.Sort = oleDbReader.GetInt32(2);
+					catProductDetails.AddTime = oleDbReader.GetDateTime(3);				
+				}		
+			}
+			finally
+			{
+				oleDbConn.Close();
+			}
 			return catProductDetails;
 		}
     

@@ -105,18 +105,24 @@ namespace MeltaRo.Utility
 			OleDbDataReader oleDbReader = oleDbCommand.ExecuteReader();
 			CompanyInfoDetails companyInfoDetails = new CompanyInfoDetails();
 			// When no row matches, a blank object comes back with null strings and zero numbers.
-			if(oleDbReader.HasRows)
+			try
 			{
-				oleDbReader.Read();
-				companyInfoDetails.CompanyInfoID = companyInfoID;
-				companyInfoDetails.InfoTitle = oleDbReader.GetString(1);
-				companyInfoDetails.InfoContent = oleDbReader.GetString(2);
-				companyInfoDetails.CompanyInfoCatID = oleDbReader.GetInt32(3);
-				companyInfoDetails.Sort = oleDbReader.GetInt32(4);
-				companyInfoDetails.Status = oleDbReader.GetInt32(5);
-				
-			}		
-			oleDbConn.Close();			
+				if(oleDbReader.HasRows)
+				{
+					oleDbReader.Read();
+					companyInfoDetails.CompanyInfoID = companyInfoID;
+					companyInfoDetails.InfoTitle = oleDbReader.GetString(1);
+					companyInfoDetails.InfoContent = oleDbReader.GetString(2);
+					companyInfoDetails.CompanyInfoCatID = oleDbReader.GetInt32(3);
+					companyInfoDetails.Sort = oleDbReader.GetInt32(4);
+					companyInfoDetails.Status = oleDbReader.GetInt32(5);
+					
+				}		
+			}
+			finally
+			{
+				oleDbConn.Close();
+			}
 			return companyInfoDetails;
 		}
 
@@ -126,20 +132,19 @@ namespace MeltaRo.Utility
 		{
 			OleDbConnection oleDbConn = new OleDbConnection(ConnectionString.GetConnectionString());
 			oleDbConn.Open();
+			int companyInfoID = -1;
 
-			//获取当前编号的最大ID
-			OleDbCommand oleDbCommand = new OleDbCommand("SELECT Max(CompanyInfoID) + 1 FROM CompanyInfo", oleDbConn);
-			// This read sits outside the try, so its errors go to the caller instead of becoming
-			// -1.
-			string ID = oleDbCommand.ExecuteScalar().ToString();
-			// On an empty table Max gives a null result whose text is "", so the first ID is 1.
-			int companyInfoID = int.Parse(ID==""?"1":ID.ToString());
-
-			//创建OleDbCommand
-			oleDbCommand = new OleDbCommand("INSERT INTO CompanyInfo (CompanyInfoID,InfoTitle,InfoContent,CompanyInfoCatID,Sort,Status) VALUES (" + companyInfoID + ",'" + infoTitle.Replace("'","''") + "','" + infoContent.Replace("'","''") + "'," + companyInfoCatID + "," + sort + "," + status + ")",oleDbConn);
-			
 			try
 			{
+				//获取当前编号的最大ID
+				OleDbCommand oleDbCommand = new OleDbCommand("SELECT Max(CompanyInfoID) + 1 FROM CompanyInfo", oleDbConn);
+				string ID = oleDbCommand.ExecuteScalar().ToString();
+				// On an empty table Max gives a null result whose text is "", so the first ID is 1.
+				companyInfoID = int.Parse(ID==""?"1":ID.ToString());
+
+				//创建OleDbCommand
+				oleDbCommand = new OleDbCommand("INSERT INTO CompanyInfo (CompanyInfoID,InfoTitle,InfoContent,CompanyInfoCatID,Sort,Status) VALUES (" + companyInfoID + ",'" + infoTitle.Replace("'","''") + "','" + infoContent.Replace("'","''") + "'," + companyInfoCatID + "," + sort + "," + status + ")",oleDbConn);
+
 				oleDbCommand.ExecuteNonQuery();
 				// On success the ID chosen above is returned, and -1 on failure.
 				return companyInfoID;

@@ -42,16 +42,22 @@ namespace MeltaRo.Utility
 			OleDbDataReader oleDbReader = oleDbCommand.ExecuteReader();
 			CompanyInfoCatDetails companyInfoCatDetails = new CompanyInfoCatDetails();
 			// When no row matches, a blank object comes back with a null name and zero numbers.
-			if(oleDbReader.HasRows)
+			try
 			{
-				oleDbReader.Read();
-				companyInfoCatDetails.CompanyInfoCatID = companyInfoCatID;
-				companyInfoCatDetails.CategoryName = oleDbReader.GetString(1);
-				companyInfoCatDetails.Sort = oleDbReader.GetInt32(2);
-				companyInfoCatDetails.Status = oleDbReader.GetInt32(3);
-				
-			}		
-			oleDbConn.Close();			
+				if(oleDbReader.HasRows)
+				{
+					oleDbReader.Read();
+					companyInfoCatDetails.CompanyInfoCatID = companyInfoCatID;
+					companyInfoCatDetails.CategoryName = oleDbReader.GetString(1);
+					companyInfoCatDetails.Sort = oleDbReader.GetInt32(2);
+					companyInfoCatDetails.Status = oleDbReader.GetInt32(3);
+					
+				}		
+			}
+			finally
+			{
+				oleDbConn.Close();
+			}
 			return companyInfoCatDetails;
 		}
 
@@ -61,20 +67,19 @@ namespace MeltaRo.Utility
 		{
 			OleDbConnection oleDbConn = new OleDbConnection(ConnectionString.GetConnectionString());
 			oleDbConn.Open();
+			int companyInfoCatID = -1;
 
-			//获取当前编号的最大ID
-			OleDbCommand oleDbCommand = new OleDbCommand("SELECT Max(CompanyInfoCatID) + 1 FROM CompanyInfoCat", oleDbConn);
-			// This read sits outside the try, so its errors go to the caller instead of becoming
-			// -1.
-			string ID = oleDbCommand.ExecuteScalar().ToString();
-			// On an empty table Max gives a null result whose text is "", so the first ID is 1.
-			int companyInfoCatID = int.Parse(ID==""?"1":ID.ToString());
-
-			//创建OleDbCommand
-			oleDbCommand = new OleDbCommand("INSERT INTO CompanyInfoCat (CompanyInfoCatID,CategoryName,Sort,Status) VALUES (" + companyInfoCatID + ",'" + categoryName.Replace("'","''") + "'," + sort + "," + status + ")",oleDbConn);
-			
 			try
 			{
+				//获取当前编号的最大ID
+				OleDbCommand oleDbCommand = new OleDbCommand("SELECT Max(CompanyInfoCatID) + 1 FROM CompanyInfoCat", oleDbConn);
+				string ID = oleDbCommand.ExecuteScalar().ToString();
+				// On an empty table Max gives a null result whose text is "", so the first ID is 1.
+				companyInfoCatID = int.Parse(ID==""?"1":ID.ToString());
+
+				//创建OleDbCommand
+				oleDbCommand = new OleDbCommand("INSERT INTO CompanyInfoCat (CompanyInfoCatID,CategoryName,Sort,Status) VALUES (" + companyInfoCatID + ",'" + categoryName.Replace("'","''") + "'," + sort + "," + status + ")",oleDbConn);
+
 				oleDbCommand.ExecuteNonQuery();
 				// On success the ID chosen above is returned, and -1 on failure.
 				return companyInfoCatID;
