@@ -39,13 +39,12 @@ namespace MeltaRo.Utility
 		/// <summary>
 		/// 获取产品子分类表详细信息
 		/// </summary>
-		/// <param name="catProductID">分类ID</param> 
-		public CatProductDetails GetCatProductDetails(int catProductID)
+		/// <param name="categoryID">分类ID</param> 
+		public CatProductDetails GetCatProductDetails(int categoryID)
 		{
 			OleDbConnection oleDbConn = new OleDbConnection(ConnectionString.GetConnectionString());
-			// The argument is matched against CategoryID. When a category has several links, only
-			// the first row read is used.
-			OleDbCommand oleDbCommand = new OleDbCommand("SELECT CategoryID,ProductID,Sort,AddTime FROM CatProduct WHERE	CategoryID = " + catProductID, oleDbConn);
+			// When a category has several links, only the first row read is used.
+			OleDbCommand oleDbCommand = new OleDbCommand("SELECT CategoryID,ProductID,Sort,AddTime FROM CatProduct WHERE	CategoryID = " + categoryID, oleDbConn);
 			oleDbConn.Open();
 			OleDbDataReader oleDbReader = oleDbCommand.ExecuteReader();
 			CatProductDetails catProductDetails = new CatProductDetails();
@@ -57,7 +56,7 @@ namespace MeltaRo.Utility
 				{
 					oleDbReader.Read();
 					// CategoryID is copied from the argument, not read from column 0.
-					catProductDetails.CategoryID = catProductID;
+					catProductDetails.CategoryID = categoryID;
 					catProductDetails.ProductID = oleDbReader.GetInt32(1);
 					catProductDetails.Sort = oleDbReader.GetInt32(2);
 					catProductDetails.AddTime = oleDbReader.GetDateTime(3);				
