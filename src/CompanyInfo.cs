@@ -140,7 +140,7 @@ namespace MeltaRo.Utility
 				OleDbCommand oleDbCommand = new OleDbCommand("SELECT Max(CompanyInfoID) + 1 FROM CompanyInfo", oleDbConn);
 				string ID = oleDbCommand.ExecuteScalar().ToString();
 				// On an empty table Max gives a null result whose text is "", so the first ID is 1.
-				companyInfoID = int.Parse(ID==""?"1":ID.ToString());
+				companyInfoID = int.Parse(ID==""?"1":ID);
 
 				//创建OleDbCommand
 				oleDbCommand = new OleDbCommand("INSERT INTO CompanyInfo (CompanyInfoID,InfoTitle,InfoContent,CompanyInfoCatID,Sort,Status) VALUES (" + companyInfoID + ",'" + infoTitle.Replace("'","''") + "','" + infoContent.Replace("'","''") + "'," + companyInfoCatID + "," + sort + "," + status + ")",oleDbConn);

@@ -75,7 +75,7 @@ namespace MeltaRo.Utility
 				OleDbCommand oleDbCommand = new OleDbCommand("SELECT Max(CompanyInfoCatID) + 1 FROM CompanyInfoCat", oleDbConn);
 				string ID = oleDbCommand.ExecuteScalar().ToString();
 				// On an empty table Max gives a null result whose text is "", so the first ID is 1.
-				companyInfoCatID = int.Parse(ID==""?"1":ID.ToString());
+				companyInfoCatID = int.Parse(ID==""?"1":ID);
 
 				//创建OleDbCommand
 				oleDbCommand = new OleDbCommand("INSERT INTO CompanyInfoCat (CompanyInfoCatID,CategoryName,Sort,Status) VALUES (" + companyInfoCatID + ",'" + categoryName.Replace("'","''") + "'," + sort + "," + status + ")",oleDbConn);
